@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class GoRoundTruck : MonoBehaviour {
+
+
+	public void FixedUpdate () {
+
+		transform.Rotate(0,Time.deltaTime*40,0);
+
+	}
+}
