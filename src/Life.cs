@@ -74,6 +74,7 @@ public class Life : MonoBehaviour {
 				{
 				Time.timeScale=0;
 				WinFail wf = (WinFail)GameObject.Find("Main").GetComponent(typeof(WinFail));
+				WinFail.win=false;
 				wf.enabled=true;
 				}
 				

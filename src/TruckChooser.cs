@@ -38,8 +38,9 @@ public class TruckChooser : MonoBehaviour
 	{
 		currentTruck=Level.GetTruck();
 		// visible is false after Back or Select, so the truck shows again only once a caller sets
-		// visible back to true.
-		if(visible)
+		// visible back to true. On the first enable Start has not made the trucks yet, and shows
+		// the saved one itself.
+		if(visible && instTrucks!=null)
 			instTrucks[currentTruck].SetActiveRecursively(true);
 	}
 	public virtual void OnDisable()

@@ -77,7 +77,7 @@ public class WinFail : MonoBehaviour {
 				// Time is set back to normal before leaving, since the scene load alone is not
 				// shown to reset it.
 				Time.timeScale=1;
-				if(Level.map!=2 && Level.map!=3)
+				if(Level.map!=2 && Level.map!=3 && Level.map!=5)
 					MainMenu.chooseLevel=true;
 				else
 					MainMenu.chooseLevel=false;
@@ -119,7 +119,7 @@ public class WinFail : MonoBehaviour {
 			if(GUI.Button(new Rect(placeMent.width/2 - buttonWidth/2+placeMent.x, button*3-buttonHeight/2+placeMent.y, buttonWidth, buttonHeight),"Choose Level"))
 			{
 				Time.timeScale=1;
-				MainMenu.chooseLevel=true;
+				MainMenu.chooseLevel=Level.map!=2 && Level.map!=3 && Level.map!=5;
 				Application.LoadLevel(0);
 			}
 			if(GUI.Button(new Rect(placeMent.width/2 - buttonWidth/2+placeMent.x, button*5-buttonHeight/2+placeMent.y, buttonWidth, buttonHeight),"Retry"))
