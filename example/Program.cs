@@ -103,13 +103,11 @@ public static class Program
 		{
 			case "click":
 				var point = argument.Split(' ');
+				var control = GUI.drawn.FirstOrDefault(d => d.text == argument);
 				if (point.Length == 2 && float.TryParse(point[0], CultureInfo.InvariantCulture, out var x) && float.TryParse(point[1], CultureInfo.InvariantCulture, out var y))
 					Engine.click = new Vector2(x, y);
-				else if (GUI.drawn.Any(d => d.text == argument))
-				{
-					var rect = GUI.drawn.First(d => d.text == argument).rect;
-					Engine.click = new Vector2(rect.x + rect.width / 2, rect.y + rect.height / 2);
-				}
+				else if (control.text != null)
+					Engine.click = new Vector2(control.rect.x + control.rect.width / 2, control.rect.y + control.rect.height / 2);
 				else
 					return Say("not on the screen: " + argument);
 				return true;
