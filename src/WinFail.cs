@@ -51,22 +51,23 @@ public class WinFail : MonoBehaviour {
 					num=Level.GetParkinglot();
 					num++;
 					// Saved progress is capped: a stored value of 24 stays 24, so parking lot and
-					// docks never go past 24, quarry never past 8.
-					if(num<25)
+					// docks never go past 24, quarry never past 8. Only a win on the last open level
+					// (currentLevel counts from 0) opens the next; a replayed earlier one opens none.
+					if(num<25 && num==Level.currentLevel+2)
 						Level.SetParkinglot(num);
 				}
 				else if(Level.map==1)
 				{
 					num=Level.GetDocks();
 					num++;
-					if(num<25)
+					if(num<25 && num==Level.currentLevel+2)
 						Level.SetDocks(num);
 				}
 				else if(Level.map==4)
 				{
 					num=Level.GetQuarry();
 					num++;
-					if(num<9)
+					if(num<9 && num==Level.currentLevel+2)
 						Level.SetQuarry(num);
 				}
 			}

@@ -121,10 +121,12 @@ public class JobTests
 	[Fact]
 	public void FinishingWinsAndUnlocksTheNextLevel()
 	{
-		var s = Session.Play([.. InLevel, "enter finish1", "click Choose Level"]);
+		var s = Session.Play([.. InLevel, "enter finish1", "click Choose Level", "click 1", "enter finish1", "click Choose Level"]);
 		Assert.Contains("texture \"winTexture\"", s[5]);
 		Assert.Contains("button \"2\"", s[6]);
 		Assert.Contains("button \"locked\" 700,90", s[6]);
+		// A replayed earlier level opens nothing more.
+		Assert.Contains("button \"locked\" 700,90", s[9]);
 
 		s = Session.Play("click X", "click Play", "click >", "click >", "click gasTexture", "enter finish1", "enter finish2", "enter finish3", "enter finish4", "enter finish5");
 		Assert.Contains("box \"Filled 1 /5 Gas Stations!\\nGo to the next!\"", s[6]);
