@@ -9,7 +9,7 @@ public class WinFail : MonoBehaviour {
 	private bool playedOnce;
 	private bool doneOnce;
 	
-	public virtual void Start (){
+	public virtual void Awake (){
 		gas=0;
 	}
 	public virtual void OnGUI (){

@@ -128,12 +128,14 @@ public class JobTests
 		// A replayed earlier level opens nothing more.
 		Assert.Contains("button \"locked\" 700,90", s[9]);
 
-		s = Session.Play("click X", "click Play", "click >", "click >", "click gasTexture", "enter finish1", "enter finish2", "enter finish3", "enter finish4", "enter finish5");
+		s = Session.Play("click X", "click Play", "click >", "click >", "click gasTexture", "enter finish1", "key Escape", "click Restart", "enter finish1", "enter finish2", "enter finish3", "enter finish4", "enter finish5");
 		Assert.Contains("box \"Filled 1 /5 Gas Stations!\\nGo to the next!\"", s[6]);
 		Assert.DoesNotContain("finish1", s[6]);
-		Assert.Contains("box \"Filled 4 /5", s[9]);
-		Assert.Contains("texture \"winTexture\"", s[10]);
-		Assert.DoesNotContain("Next Level", s[10]);
+		// A restart counts the stations from none again.
+		Assert.Contains("box \"Filled 1 /5", s[9]);
+		Assert.Contains("box \"Filled 4 /5", s[12]);
+		Assert.Contains("texture \"winTexture\"", s[13]);
+		Assert.DoesNotContain("Next Level", s[13]);
 	}
 
 	[Fact]
