@@ -10,6 +10,7 @@ public class Filling : MonoBehaviour {
 	
 	public void  OnEnable () {
 		doneSeconds = 5;
+		oldSec = 0;
 	}
 	
 	public void  OnGUI (){

@@ -47,9 +47,8 @@ public class Timer : MonoBehaviour
 			text.text = ""+restSeconds;
 		    if (restSeconds <= 0)
 			{
-				// notDone stays true, so the fail steps run again on each later FixedUpdate while
-				// restSeconds is 0 or below.
-				notDone = true;
+				// notDone turns false, so the fail steps run once.
+				notDone = false;
 		        WinFail.win=false;
 		        Time.timeScale=0;
 				((WinFail)GameObject.Find("Main").GetComponent(typeof(WinFail))).enabled=true;
