@@ -8,26 +8,11 @@ public class LevelChooser : MonoBehaviour {
 	public GUITexture backgroundTexture;
 		
 	public void Start () {
-		int leftX =-Screen.width / 2;
 		Rect inset = backgroundTexture.pixelInset;
-		inset.x = leftX;
-		backgroundTexture.pixelInset = inset;
-		
-		int topY=-Screen.height / 2;
-		inset = backgroundTexture.pixelInset;
-		inset.y = topY;
-		backgroundTexture.pixelInset = inset;
-		
-		int sw = Screen.width;
-		
-		inset = backgroundTexture.pixelInset;
-		inset.width = sw;
-		backgroundTexture.pixelInset = inset;
-		
-		int sh = Screen.height;
-		
-		inset = backgroundTexture.pixelInset;
-		inset.height = sh;
+		inset.x = -Screen.width / 2;
+		inset.y = -Screen.height / 2;
+		inset.width = Screen.width;
+		inset.height = Screen.height;
 		backgroundTexture.pixelInset = inset;
 		
 		

@@ -14,36 +14,19 @@ public class Life : MonoBehaviour {
 	public void Start () {
 	lifes = 3;
 	
-		int x = -Screen.width / 2+110;
 		Rect inset = life1.pixelInset;
-		inset.x =x ;
-		life1.pixelInset = inset;
-	
-		int yy = Screen.height / 2-120;
-		inset = life1.pixelInset;
-		inset.y = yy;
+		inset.x = -Screen.width / 2+110;
+		inset.y = Screen.height / 2-120;
 		life1.pixelInset = inset;
 		
-		
-		int xx = -Screen.width / 2+170 ;
 		inset = life2.pixelInset;
-		inset.x =xx ;
-		life2.pixelInset = inset;
-	
-		int yyy = Screen.height / 2-120;
-		inset = life2.pixelInset;
-		inset.y = yyy;
+		inset.x = -Screen.width / 2+170;
+		inset.y = Screen.height / 2-120;
 		life2.pixelInset = inset;
 		
-		
-		int xxx = -Screen.width / 2+230 ;
 		inset = life3.pixelInset;
-		inset.x =xxx;
-		life3.pixelInset = inset;
-	
-		int yyyy = Screen.height / 2-120 ;
-		inset = life3.pixelInset;
-		inset.y = yyyy;
+		inset.x = -Screen.width / 2+230;
+		inset.y = Screen.height / 2-120;
 		life3.pixelInset = inset;
 		
 		

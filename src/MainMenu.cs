@@ -21,7 +21,7 @@ public class MainMenu : MonoBehaviour
 		if(Level.GetPremium()==0)
 			((Tester)this.GetComponent(typeof(Tester))).enabled=true;
 		// Keeps the device screen awake while the game runs.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;	
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;	
 		Level.FirstTime();
 		// Stretches the background to fill the screen, centred on its anchor: x and y are minus
 		// half the screen size.

@@ -61,7 +61,7 @@ public class PauseMenu : MonoBehaviour
 		script = (CarInput)GameObject.Find("Main").GetComponent(typeof(CarInput));
 		Time.timeScale = 1;
 		script.idle.Play();
-		((CarInput)GameObject.Find("Main").GetComponent(typeof(CarInput))).DisableGui(true);
+		script.DisableGui(true);
 		this.enabled = false;
 	}
 }

@@ -40,8 +40,7 @@ public class Timer : MonoBehaviour
 	{
 		if(notDone)
 		{
-			float now = Time.time;
-			float seconds = now - startTime;
+			float seconds = Time.time - startTime;
 			// Example: 180 seconds with 45.7 seconds gone gives 134 after truncation.
 			restSeconds = (int)(countDownSeconds - seconds);
 			text.text = ""+restSeconds;
