@@ -19,18 +19,18 @@ public class Filling : MonoBehaviour {
 				Rect myRect = new Rect(Screen.width/2-250, Screen.height/2-150, 500,300);
 				GUI.Box(myRect,"Filled "+WinFail.gas.ToString()+" /5 Gas Stations!\nGo to the next!");
 						
-				Timer t = GameObject.Find("Main").GetComponent(typeof(Timer)) as Timer;	
+				Timer timer = GameObject.Find("Main").GetComponent(typeof(Timer)) as Timer;	
 					if(oldSec==0)
 					{
-						oldSec=t.restSeconds;
+						oldSec=timer.restSeconds;
 					   
 					}
 					else{
-					       currentSec=t.restSeconds;
+					       currentSec=timer.restSeconds;
 					       if(currentSec!=oldSec)
 					       {
 					       	doneSeconds--;
-					        oldSec=t.restSeconds;
+					        oldSec=timer.restSeconds;
 					        }
 					        
 					}		 

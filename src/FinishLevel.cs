@@ -16,18 +16,18 @@ public class FinishLevel : MonoBehaviour {
 				WinFail.gas+=1;
 					
 			}else{
-			WinFail q = GameObject.Find("Main").GetComponent(typeof(WinFail)) as WinFail;
+			WinFail winFail = GameObject.Find("Main").GetComponent(typeof(WinFail)) as WinFail;
 						WinFail.win=true;
-						q.enabled=true;
+						winFail.enabled=true;
 						Time.timeScale=0;
 						
 			}
 			
 			
 		}else{
-			WinFail s = GameObject.Find("Main").GetComponent(typeof(WinFail)) as WinFail;
+			WinFail winFail = GameObject.Find("Main").GetComponent(typeof(WinFail)) as WinFail;
 						WinFail.win=true;
-						s.enabled=true;
+						winFail.enabled=true;
 						Time.timeScale=0;
 			}
 	}

@@ -34,8 +34,8 @@ public class GetPremium : MonoBehaviour {
 		
 			if(GUI.Button(new Rect(Screen.width/2-_width/2,Screen.height/2+50,_width,_height),"Unlock")){
 				waiting=true;
-				RequestPayment s = new RequestPayment();
-				if(s.Request()){
+				RequestPayment payment = new RequestPayment();
+				if(payment.Request()){
 						PlayerPrefs.SetInt("premium", 1);
 				}
 				
@@ -44,8 +44,8 @@ public class GetPremium : MonoBehaviour {
 			}else{
 				if(GUI.Button(new Rect(Screen.width/2-_width/2,Screen.height/2+50,_width,_height),"Refresh")){
 				waiting=true;
-				RequestPayment sz = new RequestPayment();
-				if(sz.Request()){
+				RequestPayment payment = new RequestPayment();
+				if(payment.Request()){
 						PlayerPrefs.SetInt("premium", 1);
 				}
 				

@@ -56,9 +56,9 @@ public class Life : MonoBehaviour {
 				if(lifes==0)
 				{
 				Time.timeScale=0;
-				WinFail wf = (WinFail)GameObject.Find("Main").GetComponent(typeof(WinFail));
+				WinFail winFail = (WinFail)GameObject.Find("Main").GetComponent(typeof(WinFail));
 				WinFail.win=false;
-				wf.enabled=true;
+				winFail.enabled=true;
 				}
 				
 				

@@ -10,11 +10,11 @@ public class PauseMenu : MonoBehaviour
 	static public bool canPressBack;
 	public virtual void OnGUI()
 	{
-		CarInput script;
-		script = (CarInput)GameObject.Find("Main").GetComponent(typeof(CarInput));
-		script.idle.Stop();
-		script.hi.Stop();
-		script.low.Stop();
+		CarInput carInput;
+		carInput = (CarInput)GameObject.Find("Main").GetComponent(typeof(CarInput));
+		carInput.idle.Stop();
+		carInput.hi.Stop();
+		carInput.low.Stop();
 		GUI.skin=mySkin;
 		Rect rect = new Rect(Screen.width/2-300, Screen.height/2-150, 600, 300);
 		GUI.Box(rect, "");
@@ -57,11 +57,11 @@ public class PauseMenu : MonoBehaviour
 	public virtual void Back()
 	{
 		canPressBack=false;
-		CarInput script;
-		script = (CarInput)GameObject.Find("Main").GetComponent(typeof(CarInput));
+		CarInput carInput;
+		carInput = (CarInput)GameObject.Find("Main").GetComponent(typeof(CarInput));
 		Time.timeScale = 1;
-		script.idle.Play();
-		script.DisableGui(true);
+		carInput.idle.Play();
+		carInput.DisableGui(true);
 		this.enabled = false;
 	}
 }

@@ -14,19 +14,19 @@ public class WinFail : MonoBehaviour {
 	}
 	public virtual void OnGUI (){
 		GUI.skin=mySkin;
-		var placeMent=new Rect(Screen.width/2-250, Screen.height/2-150, 500, 300);
-		GUI.Box(placeMent, string.Empty);
+		var placement=new Rect(Screen.width/2-250, Screen.height/2-150, 500, 300);
+		GUI.Box(placement, string.Empty);
 		
-		CarInput myScript=GameObject.Find("Main").GetComponent(typeof(CarInput)) as CarInput;
-		myScript.DisableGui(false);
-		myScript.idle.Stop();
-		myScript.hi.Stop();
-		myScript.low.Stop();
+		CarInput carInput=GameObject.Find("Main").GetComponent(typeof(CarInput)) as CarInput;
+		carInput.DisableGui(false);
+		carInput.idle.Stop();
+		carInput.hi.Stop();
+		carInput.low.Stop();
 		// OnGUI runs several times per frame, so the playedOnce flag keeps the stop sound from
 		// restarting once it finishes.
-		if(!myScript.stop.isPlaying && !playedOnce)
+		if(!carInput.stop.isPlaying && !playedOnce)
 		{
-			myScript.stop.Play();
+			carInput.stop.Play();
 			playedOnce=true;
 		}
 		
@@ -34,7 +34,7 @@ public class WinFail : MonoBehaviour {
 		float buttonHeight=60;
 		// One sixth of the 300-pixel box is 50, so buttons centre at 150 and 250 pixels below the
 		// box top.
-		var button=placeMent.height/6;
+		var step=placement.height/6;
 		
 		if(win)
 		{
@@ -71,9 +71,9 @@ public class WinFail : MonoBehaviour {
 						Level.SetQuarry(num);
 				}
 			}
-			GUI.DrawTexture(new Rect(placeMent.x+placeMent.width/2-winTexture.width/2, placeMent.y-20, winTexture.width, winTexture.height), winTexture, ScaleMode.ScaleToFit, true);
+			GUI.DrawTexture(new Rect(placement.x+placement.width/2-winTexture.width/2, placement.y-20, winTexture.width, winTexture.height), winTexture, ScaleMode.ScaleToFit, true);
 
-			if(GUI.Button(new Rect(placeMent.width/2 - buttonWidth/2+placeMent.x, button*3-buttonHeight/2+placeMent.y, buttonWidth, buttonHeight),"Choose Level"))
+			if(GUI.Button(new Rect(placement.width/2 - buttonWidth/2+placement.x, step*3-buttonHeight/2+placement.y, buttonWidth, buttonHeight),"Choose Level"))
 			{
 				// Time is set back to normal before leaving, since the scene load alone is not
 				// shown to reset it.
@@ -90,7 +90,7 @@ public class WinFail : MonoBehaviour {
 				{
 					// The quarry map offers a next level only below level 7, on top of the general
 					// limit of 23.
-					if(Level.currentLevel<7 && GUI.Button(new Rect(placeMent.width/2 - buttonWidth/2+placeMent.x, button*5-buttonHeight/2+placeMent.y, buttonWidth, buttonHeight),"Next Level"))
+					if(Level.currentLevel<7 && GUI.Button(new Rect(placement.width/2 - buttonWidth/2+placement.x, step*5-buttonHeight/2+placement.y, buttonWidth, buttonHeight),"Next Level"))
 					{
 						Time.timeScale=1;
 						Level.currentLevel++;
@@ -99,7 +99,7 @@ public class WinFail : MonoBehaviour {
 				}
 				else
 				{
-					if(GUI.Button(new Rect(placeMent.width/2 - buttonWidth/2+placeMent.x, button*5-buttonHeight/2+placeMent.y, buttonWidth, buttonHeight),"Next Level"))
+					if(GUI.Button(new Rect(placement.width/2 - buttonWidth/2+placement.x, step*5-buttonHeight/2+placement.y, buttonWidth, buttonHeight),"Next Level"))
 					{
 						Time.timeScale=1;
 						Level.currentLevel++;
@@ -116,14 +116,14 @@ public class WinFail : MonoBehaviour {
 					HeyzapLib.showInterstitialAd();
 				doneOnce=true;
 			}
-			GUI.DrawTexture(new Rect(placeMent.x+placeMent.width/2-failTexture.width/2, placeMent.y-20, failTexture.width, failTexture.height), failTexture, ScaleMode.ScaleToFit, true);
-			if(GUI.Button(new Rect(placeMent.width/2 - buttonWidth/2+placeMent.x, button*3-buttonHeight/2+placeMent.y, buttonWidth, buttonHeight),"Choose Level"))
+			GUI.DrawTexture(new Rect(placement.x+placement.width/2-failTexture.width/2, placement.y-20, failTexture.width, failTexture.height), failTexture, ScaleMode.ScaleToFit, true);
+			if(GUI.Button(new Rect(placement.width/2 - buttonWidth/2+placement.x, step*3-buttonHeight/2+placement.y, buttonWidth, buttonHeight),"Choose Level"))
 			{
 				Time.timeScale=1;
 				MainMenu.chooseLevel=Level.map!=2 && Level.map!=3 && Level.map!=5;
 				Application.LoadLevel(0);
 			}
-			if(GUI.Button(new Rect(placeMent.width/2 - buttonWidth/2+placeMent.x, button*5-buttonHeight/2+placeMent.y, buttonWidth, buttonHeight),"Retry"))
+			if(GUI.Button(new Rect(placement.width/2 - buttonWidth/2+placement.x, step*5-buttonHeight/2+placement.y, buttonWidth, buttonHeight),"Retry"))
 			{
 				Time.timeScale=1;
 				Application.LoadLevel(Application.loadedLevel);
