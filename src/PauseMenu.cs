@@ -46,7 +46,7 @@ public class PauseMenu : MonoBehaviour
 		if(GUI.Button(new Rect(rect.width/2-wDist/2+rect.x, 7 * step - hDist/2+rect.y, wDist, hDist), "Choose Level"))
 		{
 			Time.timeScale = 1;
-			// Maps with no level list return to the map picker; the others reopen level choice.
+			// Maps with no level list return to the main menu; the others reopen level choice.
 			if(Level.map == 2 || Level.map == 3 || Level.map==5)
 				MainMenu.chooseLevel = false;
 			else

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// One short test a job of ../shared/JOBS.md, through the example as a user runs it.
+// One short test for each thing the game does for its player, through the example as a user runs it.
 public class JobTests
 {
 	// Screens 1 to 4: the main menu, the map picker, level choice, level 1 of the parking lot.

@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// The rules and branches that the jobs rest on, through the example as a user runs it.
+// The rules and branches that JobTests rest on, through the example as a user runs it.
 public class RuleTests
 {
 	[Fact]
